@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Forms;
+
+namespace SyncCopy
+{
+    public partial class frmInfo : Form
+    {
+        public frmInfo()
+        {
+            InitializeComponent();
+            lblProductName.Text = Application.ProductName;
+            lblVersion.Text = "Version " + Application.ProductVersion;
+        }
+    }
+}
