@@ -19,7 +19,7 @@ namespace SyncCopy
         string CONST_ICON_KEY_FOLDER = "Folder";
         string CONST_ICON_KEY_FOLDER_OPEN = "FolderOpen";
         string CONST_ICON_KEY_CSBLANK_FILE = "CSBlankFile";
-        string[] SPLIT_CHARACTOR = new string[] { @"\" };
+        string[] SPLIT_CHARACTOR = new string[] { Path.DirectorySeparatorChar.ToString() };
 
         public string strPath1 { get; set; }
         public string strPath2 { get; set; }
