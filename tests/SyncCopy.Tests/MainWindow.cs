@@ -133,25 +133,20 @@ namespace SyncCopy.Tests
 
         public static TreeNode Node(TreeView tv, string fullPath)
         {
-            TreeNode[] found = Find(tv.Nodes, fullPath);
-            return found.Length > 0 ? found[0] : null;
+            return Find(tv.Nodes, fullPath);
         }
 
-        static TreeNode[] Find(TreeNodeCollection nodes, string fullPath)
+        static TreeNode Find(TreeNodeCollection nodes, string fullPath)
         {
             foreach (TreeNode tn in nodes)
             {
-                if (tn.FullPath == fullPath)
-                {
-                    return new[] { tn };
-                }
-                TreeNode[] found = Find(tn.Nodes, fullPath);
-                if (found.Length > 0)
+                TreeNode found = tn.FullPath == fullPath ? tn : Find(tn.Nodes, fullPath);
+                if (found != null)
                 {
                     return found;
                 }
             }
-            return new TreeNode[0];
+            return null;
         }
 
         public static string Write(string folder, string file, string text)
