@@ -7,12 +7,11 @@ namespace SyncCopy.Tests
 {
     public class DialogTests
     {
-        static Form Answer(Form dialog, string path1, string path2, string button)
+        static void Answer(Form dialog, string path1, string path2, string button)
         {
             MainWindow.Get<TextBox>(dialog, "txtPath1").Text = path1;
             MainWindow.Get<TextBox>(dialog, "txtPath2").Text = path2;
             MainWindow.Get<Button>(dialog, button).PerformClick();
-            return dialog;
         }
 
         [Fact]

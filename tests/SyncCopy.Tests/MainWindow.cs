@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
@@ -92,20 +93,19 @@ namespace SyncCopy.Tests
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                List<Form> open = new List<Form>();
-                foreach (Form dialog in Application.OpenForms)
+                foreach (Form dialog in new ArrayList(Application.OpenForms))
                 {
-                    open.Add(dialog);
-                }
-                foreach (Form dialog in open)
-                {
-                    if (dialog != Form && dialog.Visible && !seen.Contains(dialog))
+                    if (dialog == Form || !dialog.Visible)
+                    {
+                        continue;
+                    }
+                    if (!seen.Contains(dialog))
                     {
                         seen.Add(dialog);
                         titles.Add(dialog.Text);
                         (answer ?? (d => d.Close()))(dialog);
                     }
-                    else if (dialog != Form && dialog.Visible && ++ticks > 20)
+                    else if (++ticks > 20)
                     {
                         // An answer that did not close its dialog fails the test instead of hanging it.
                         titles.Add(dialog.Text + " (not closed)");
