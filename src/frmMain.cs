@@ -52,7 +52,8 @@ namespace SyncCopy
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            if (selectedNode == null)
+            // A node already removed, by a delete or a reload, belongs to no tree any more.
+            if (selectedNode == null || selectedNode.TreeView == null)
             {
                 return;
             }
@@ -65,15 +66,22 @@ namespace SyncCopy
             }
 
             FileInfoStruct fileInfo = (FileInfoStruct)selectedNode.Tag;
-            if (fileInfo.fileType == fileType.Folder)
+            try
             {
-                // With AllDialogs the shell may show confirmation and progress dialogs; the node
-                // is removed afterwards regardless of the outcome.
-                Microsoft.VisualBasic.FileIO.FileSystem.DeleteDirectory(fileInfo.path, Microsoft.VisualBasic.FileIO.UIOption.AllDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+                if (fileInfo.fileType == fileType.Folder)
+                {
+                    // With AllDialogs the shell may show confirmation and progress dialogs; a
+                    // cancel or an item that is gone shows an error and keeps the node.
+                    Microsoft.VisualBasic.FileIO.FileSystem.DeleteDirectory(fileInfo.path, Microsoft.VisualBasic.FileIO.UIOption.AllDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+                }
+                else
+                {
+                    Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(fileInfo.path, Microsoft.VisualBasic.FileIO.UIOption.AllDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(fileInfo.path, Microsoft.VisualBasic.FileIO.UIOption.AllDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+                showErrorMessage(ex.Message); return;
             }
 
             // Only this tree's node is removed; a node for the same item in the other tree stays

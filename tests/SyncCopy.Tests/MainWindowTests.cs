@@ -65,6 +65,7 @@ namespace SyncCopy.Tests
 
                 w.ClickNode(w.Tv1, MainWindow.Node(w.Tv1, @"ROOT\f.txt"));
                 Assert.Empty(w.Click("btnDelete"));
+                Assert.Empty(w.Click("btnDelete"));
                 w.ClickNode(w.Tv2, MainWindow.Node(w.Tv2, @"ROOT\dir"));
                 Assert.Empty(w.Click("btnDelete"));
                 w.ClickNode(w.Tv2, w.Tv2.Nodes[0]);
@@ -75,6 +76,24 @@ namespace SyncCopy.Tests
                 Assert.Null(MainWindow.Node(w.Tv1, @"ROOT\f.txt"));
                 Assert.Empty(w.Tv2.Nodes[0].Nodes);
                 Assert.True(Directory.Exists(w.Right));
+            }
+        }
+
+        [Fact]
+        public void DeleteOfAnItemGoneFromDiskShowsAnErrorAndKeepsTheNode()
+        {
+            using (MainWindow w = new MainWindow(false))
+            {
+                string file = MainWindow.Write(w.Left, "gone.txt", "g");
+                w.Show();
+                File.Delete(file);
+
+                w.ClickNode(w.Tv1, MainWindow.Node(w.Tv1, @"ROOT\gone.txt"));
+                Assert.Equal(new[] { "エラー" }, w.Click("btnDelete"));
+                Assert.NotNull(MainWindow.Node(w.Tv1, @"ROOT\gone.txt"));
+
+                w.Click("btnRefresh");
+                Assert.Empty(w.Click("btnDelete"));
             }
         }
 
