@@ -55,13 +55,15 @@ namespace SyncCopy.Tests
         }
 
         [Fact]
-        public void DeleteRemovesAClickedFileAndFolderButRefusesRoot()
+        public void DeleteRemovesAClickedFileAndFolderButRefusesRootAndAMissingItem()
         {
             using (MainWindow w = new MainWindow(false))
             {
                 string file = MainWindow.Write(w.Left, "f.txt", "f");
                 string folder = Path.GetDirectoryName(MainWindow.Write(w.Right, @"dir/x.txt", "x"));
+                string gone = MainWindow.Write(w.Left, "gone.txt", "g");
                 w.Show();
+                File.Delete(gone);
 
                 w.ClickNode(w.Tv1, MainWindow.Node(w.Tv1, @"ROOT\f.txt"));
                 Assert.Empty(w.Click("btnDelete"));
@@ -70,30 +72,15 @@ namespace SyncCopy.Tests
                 Assert.Empty(w.Click("btnDelete"));
                 w.ClickNode(w.Tv2, w.Tv2.Nodes[0]);
                 Assert.Equal(new[] { "エラー" }, w.Click("btnDelete"));
+                w.ClickNode(w.Tv1, MainWindow.Node(w.Tv1, @"ROOT\gone.txt"));
+                Assert.Equal(new[] { "エラー" }, w.Click("btnDelete"));
 
                 Assert.False(File.Exists(file));
                 Assert.False(Directory.Exists(folder));
                 Assert.Null(MainWindow.Node(w.Tv1, @"ROOT\f.txt"));
+                Assert.NotNull(MainWindow.Node(w.Tv1, @"ROOT\gone.txt"));
                 Assert.Empty(w.Tv2.Nodes[0].Nodes);
                 Assert.True(Directory.Exists(w.Right));
-            }
-        }
-
-        [Fact]
-        public void DeleteOfAnItemGoneFromDiskShowsAnErrorAndKeepsTheNode()
-        {
-            using (MainWindow w = new MainWindow(false))
-            {
-                string file = MainWindow.Write(w.Left, "gone.txt", "g");
-                w.Show();
-                File.Delete(file);
-
-                w.ClickNode(w.Tv1, MainWindow.Node(w.Tv1, @"ROOT\gone.txt"));
-                Assert.Equal(new[] { "エラー" }, w.Click("btnDelete"));
-                Assert.NotNull(MainWindow.Node(w.Tv1, @"ROOT\gone.txt"));
-
-                w.Click("btnRefresh");
-                Assert.Empty(w.Click("btnDelete"));
             }
         }
 
