@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using System.Runtime.ConstrainedExecution;
 using System.Text;
-using System.Security.Cryptography;
 using System.Configuration;
 using Microsoft.VisualBasic;
 
@@ -181,7 +179,6 @@ namespace SyncCopy
             else
             {
                 tv1.Nodes.Clear();
-                string[] aryPath1 = strPath1.Split(SPLIT_CHARACTOR, StringSplitOptions.RemoveEmptyEntries);
                 // Both roots share the same text so FullPath values match between the trees, which
                 // searchTreeNode relies on.
                 TreeNode tnRoot = new TreeNode(CONST_ROOT_FOLDER_NAME);
@@ -204,7 +201,6 @@ namespace SyncCopy
             else
             {
                 tv2.Nodes.Clear();
-                string[] aryPath2 = strPath2.Split(SPLIT_CHARACTOR, StringSplitOptions.RemoveEmptyEntries);
                 TreeNode tnRoot = new TreeNode(CONST_ROOT_FOLDER_NAME);
                 FileInfoStruct fileInfo;
                 fileInfo = new FileInfoStruct();
@@ -281,7 +277,6 @@ namespace SyncCopy
                 addedTreeNode = null;
 
                 //配下にあるノードのパスと完全一致
-                string[] aryPath = files[i].Split(SPLIT_CHARACTOR, StringSplitOptions.RemoveEmptyEntries);
                 foreach (TreeNode tn in tnRoot.Nodes)
                 {
                     if (((FileInfoStruct)tn.Tag).path == files[i])
