@@ -668,16 +668,16 @@ namespace SyncCopy
             }
 
             DateTime originalLastWrited = File.GetLastWriteTimeUtc(((FileInfoStruct)tn.Tag).path);
-            DateTime orinalLastWrited2 = File.GetLastWriteTimeUtc(((FileInfoStruct)tnHit.Tag).path);
+            DateTime oppositeLastWrited = File.GetLastWriteTimeUtc(((FileInfoStruct)tnHit.Tag).path);
 
 
             // Times are read in UTC, so both sides compare the same way across daylight saving
             // changes; equal times to the tick count as Same.
-            if (originalLastWrited == orinalLastWrited2)
+            if (originalLastWrited == oppositeLastWrited)
             {
                 return newOldInfo.Same;
             }
-            else if (originalLastWrited < orinalLastWrited2)
+            else if (originalLastWrited < oppositeLastWrited)
             {
                 //originalが古い→赤色
                 return newOldInfo.Old;
@@ -708,13 +708,13 @@ namespace SyncCopy
             }
 
             DateTime originalLastWrited = File.GetLastWriteTimeUtc(standardFile);
-            DateTime orinalLastWrited2 = File.GetLastWriteTimeUtc(oppositeFile);
+            DateTime oppositeLastWrited = File.GetLastWriteTimeUtc(oppositeFile);
 
-            if (originalLastWrited == orinalLastWrited2)
+            if (originalLastWrited == oppositeLastWrited)
             {
                 return newOldInfo.Same;
             }
-            else if (originalLastWrited < orinalLastWrited2)
+            else if (originalLastWrited < oppositeLastWrited)
             {
                 //originalが古い→赤色
                 return newOldInfo.Old;
